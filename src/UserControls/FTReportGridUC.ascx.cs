@@ -1,0 +1,15 @@
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+
+using FTWebControls;
+using FTWebUtility;
+
+using FT.GenericBL;
+public partial class usercontrols_ftreportgriduc_ascx : OdinLBSDataGridUC.clsFTReportGridUC
+{
+
+}

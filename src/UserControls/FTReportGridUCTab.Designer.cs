@@ -1,0 +1,6 @@
+namespace ASP {
+    
+    
+    public partial class usercontrols_ftreportgridtabuc_ascx {
+    }
+}

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" AutoEventWireup="true" CodeFile="LookupTabletUC.ascx.cs"
+    Inherits="usercontrols_lookuptabletuc_ascx" %>
