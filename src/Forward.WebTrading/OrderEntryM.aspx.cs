@@ -8,6 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using FT;
 using FTWebControl;
+using FTWebUtility;
 using FT.GenericBL;
 using FT.TradingBL;
 using System.Collections.ObjectModel;

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="clsOrderEntry" CodeFile="~/Trading/OrderEntry.aspx.cs" ContentType="text/html" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="clsOrderEntry" CodeBehind="~/Trading/OrderEntry.aspx.cs" ContentType="text/html" %>
 <%@ Register Src="~/UserControls/HeaderMUC.ascx" TagName="HUC" TagPrefix="CHeaderM" %>
 <%@ Register Src="~/UserControls/OrderEntryMUC.ascx" TagName="OEUC" TagPrefix="COEMUC" %>
 <%@ Register Src="~/UserControls/LookupTabletUC.ascx" TagName="LookupUC" TagPrefix="CLookUPTab" %>

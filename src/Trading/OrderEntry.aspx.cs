@@ -6,12 +6,12 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 using FTWebUtility;
-using FTWebControls;
+using FTWebControl;
 
 using FT.GenericBL;
 using FT.TradingBL;
 
-public partial class clsOrderEntry : OrderEntryTemplate
+public partial class clsOrderEntry : BasePage
 {
 
 }

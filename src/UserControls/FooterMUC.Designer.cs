@@ -1,6 +1,6 @@
 namespace ASP {
     
     
-    public partial class usercontrols_footermuc_ascx {
+    public partial class usercontrols_footermuc_ascx : global::usercontrols_footermuc_ascx {
     }
 }

@@ -5,7 +5,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 
-using FTWebControls;
+using FTWebControl;
 
 using FT.GenericBL;
 public partial class usercontrols_footermuc_ascx : OdinLBSUserControl.clsFooterMUC

@@ -1,2 +1,2 @@
-<%@ Control Language="C#" AutoEventWireup="true" CodeFile="LookupTabletUC.ascx.cs"
-    Inherits="usercontrols_lookuptabletuc_ascx" %>
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="LookupTabletUC.ascx.cs"
+    Inherits="ASP.usercontrols_lookuptabletuc_ascx" ClassName="LookupTabletUC" %>

@@ -3,7 +3,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 
 using FTWebControl;
-using FTWebControls;
 
 using FT.GenericBL;
 using FT.TradingBL;

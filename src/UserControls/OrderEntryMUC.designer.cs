@@ -1,7 +1,7 @@
 namespace ASP {
     
     
-    public partial class usercontrols_orderentrymuc_ascx {
+    public partial class usercontrols_orderentrymuc_ascx : global::UserControls_OrderEntryUC {
     
         /// <summary>
         /// divOrderEntry control.

@@ -1,6 +1,6 @@
 namespace ASP {
     
     
-    public partial class usercontrols_pagemenumuc_ascx {
+    public partial class usercontrols_pagemenumuc_ascx : global::usercontrols_pagemenumuc_ascx {
     }
 }

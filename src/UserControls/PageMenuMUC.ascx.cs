@@ -7,7 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 
 using FT.GenericBL;
 using FTWebControl;
-using FTWebControls;
 
 public partial class usercontrols_pagemenumuc_ascx : OdinLBSUserControl.clsPageMenuMUC
 {
