@@ -42,11 +42,14 @@ stop() {
 
 case "${1:-}" in
     test)
-        setup; start; trap stop EXIT
+        setup; rm -f "$top/src/App_Data/ErrorLog.log"; start; trap stop EXIT
         dotnet test "$top/tests/LBS.Tests.csproj" -nologo --logger "console;verbosity=normal" 2>&1 | tee "$run/test.out"
         status=${PIPESTATUS[0]}
         passed=$(sed -nE 's/^ +Passed: ([0-9]+)$/\1/p' "$run/test.out" | tail -1)
         failed=$(sed -nE 's/^ +Failed: ([0-9]+)$/\1/p' "$run/test.out" | tail -1)
+        if [ -s "$top/src/App_Data/ErrorLog.log" ]; then
+            echo "the error log has entries:" >&2; cat "$top/src/App_Data/ErrorLog.log" >&2; status=1
+        fi
         echo "${passed:-0} passed, ${failed:-0} failed"
         exit "$status" ;;
     serve)

@@ -14,6 +14,9 @@
     </title>
     <meta name="viewport" content="width=device-width; initial-scale=1.0; maximum-scale=1.0; user-scalable=no;" />
     <%= strCSS%>
+    <script type="text/javascript">
+        function CloseOrderEntry() { if (window.parent != window && window.parent.CloseOrderEntry) window.parent.CloseOrderEntry(); else window.close(); }
+    </script>
 </head>
 <body>
     <form id="frmMOE" runat="server">
