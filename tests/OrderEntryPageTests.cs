@@ -127,5 +127,41 @@ namespace LBS.Tests
             objSite.Post("OEUC$txtSymbol=RELIANCE", "OEUC$txtSeries=EQ", "OEUC$txtQty=5", "OEUC$txtPrice=2500", "btnSubmit=").Post("btnConfirm=");
             Assert.Contains("<script>CloseOrderEntry();</script>", objSite.Html);
         }
+
+        private static SiteClient SubmitAndConfirm(string strUser)
+        {
+            return new SiteClient(strUser, strUser + "pw").Open("?SD=990=1|1=2885|2=512|11=1")
+                .Post("OEUC$txtQty=3", "OEUC$txtPrice=2500", "btnSubmit=").Post("btnConfirm=");
+        }
+
+        [Fact]
+        public void ConfirmAsksThePinAndOnlyTheRightPinPlacesTheOrder()
+        {
+            SiteClient objSite = SubmitAndConfirm("trader2");
+            Assert.Contains("<div id=\"divSecondLevelAuth\" style=\"display:block;\">", objSite.Html);
+            Assert.Contains("Security PIN:", objSite.Html);
+            Assert.Equal("", objSite.Text("lblErrMsg"));
+            Assert.False(objSite.Shows("OEUC_txtQty"));
+            Assert.Equal("Please enter security pin.", objSite.Post("btnAuthenticate=").Text("lblErrMsg"));
+            Assert.Equal("Invalid security pin.", objSite.Post("txtOtp1=000000", "btnAuthenticate=").Text("lblErrMsg"));
+            string strOrderNo = OrderNumber(objSite.Post("txtOtp1=123456", "btnAuthenticate="));
+            Assert.Equal("trader2 3", Stored("user_id", strOrderNo) + " " + Stored("quantity", strOrderNo));
+            Assert.Contains("<div id=\"divSecondLevelAuth\" style=\"display:none;\">", objSite.Html);
+        }
+
+        [Fact]
+        public void SynchroniseAndCipherAnswerFromTheAuthenticationServer()
+        {
+            SiteClient objSite = SubmitAndConfirm("trader2").Post("__EVENTTARGET=hylSync");
+            Assert.Contains("<div id=\"divSync\" class=\"row\" style=\"display:block;\">", objSite.Html);
+            Assert.StartsWith("Synchronised on ", objSite.Post("txtOtp1=123456", "txtOtp2=123456", "btnAuthenticate=").Text("lblErrMsg"));
+            Assert.Matches("Generated on \\d\\d-\\w{3}-\\d{4} at \\d\\d:\\d\\d:\\d\\d", objSite.Post("__EVENTTARGET=hpGenerateCipher").Html);
+        }
+
+        [Fact]
+        public void VendorFourIsNotAskedForThePin()
+        {
+            Assert.StartsWith("Order placed successfully.", SubmitAndConfirm("trader3").Text("lblErrMsg"));
+        }
     }
 }

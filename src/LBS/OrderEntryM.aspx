@@ -204,7 +204,7 @@
                     OnClick="btnBannedConfirm_Click" />
                 <ftwebcontrol:FTWebButton ID="btnBannedCancel" runat="server" Text="Cancel" CausesValidation="false" CssClass="btn" OnClick="btnBannedCancel_Click" />
             </div>
-            <div id="divSecondLevelAuth" runat="server" style="display: none;">
+            <div id="divSecondLevelAuth" runat="server">
                 <div class="box pB4 pL4 pR4 pT4">
                     <div class="pA2">
                         <div class="row">
@@ -228,7 +228,7 @@
                                 Text="Click Here " CausesValidation="false" />
                             <%= strSyncMsg%>
                         </div>
-                        <div id="divSync" runat="server" class="row" style="display: none;">
+                        <div id="divSync" runat="server" class="row">
                             <div id="Text1" runat="server" class="label flLtWd125 pL2 mT4">
                                 <%= strSyncOtpCaption%>
                             </div>
@@ -236,11 +236,11 @@
                                 <input type="text" id="txtOtp2" runat="server" maxlength="30" class="txtboxSizeNormal" />
                             </div>
                         </div>
-                        <div id="divAuthSubmit" runat="server" style="display: none" class="mL4 mT6 mB4 txtLf row">
+                        <div id="divAuthSubmit" runat="server" class="mL4 mT6 mB4 txtLf row">
                             <ftwebcontrol:FTWebButton ID="btnAuthenticate" runat="server" CssClass="btn" OnClick="btnAuthenticate_Click"
                                 CausesValidation="false" />
                         </div>
-                        <div id="divGenPTN" runat="server" style="display: none;" class="row flRt txtbd">
+                        <div id="divGenPTN" runat="server" class="row flRt txtbd">
                             <ftwebcontrol:FTWebLinkButton ID="hpGenerateCipher" runat="server" Text="Generate Cipher" CssClass="lnkTxt"
                                 OnClick="hpGenerateCipher_Click" CausesValidation="false" />
                         </div>
