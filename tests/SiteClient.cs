@@ -75,10 +75,10 @@ namespace LBS.Tests
         /// <summary>The text of the element with this id (a label's text, a text box's value).</summary>
         public string Text(string strId)
         {
-            Match m = Regex.Match(Html, "id=\"" + strId + "\"[^>]*>([^<]*)<");
-            if (Regex.IsMatch(Html, "<input [^>]*id=\"" + strId + "\""))
-                return Attr(Regex.Match(Html, "<input ([^>]*id=\"" + strId + "\"[^>]*)>").Groups[1].Value, "value");
-            return HttpUtility.HtmlDecode(m.Groups[1].Value.Trim());
+            Match mInput = Regex.Match(Html, "<input ([^>]*id=\"" + strId + "\"[^>]*)>");
+            if (mInput.Success)
+                return Attr(mInput.Groups[1].Value, "value");
+            return HttpUtility.HtmlDecode(Regex.Match(Html, "id=\"" + strId + "\"[^>]*>([^<]*)<").Groups[1].Value.Trim());
         }
 
         public bool Shows(string strId)
