@@ -10,6 +10,7 @@ namespace LBS.Tests
     {
         private const string NiftyCall = "?SD=990=1|1=40001|2=2|11=2";
         private const string BannedIdea = "?SD=990=1|1=35001|2=2|11=1";
+        private const string OmDatabase = "Host=127.0.0.1;Database=om;Username=lbs;Password=lbs";
 
         private static string OrderNumber(SiteClient objSite)
         {
@@ -18,7 +19,7 @@ namespace LBS.Tests
 
         private static object Stored(string strColumn, string strOrderNo)
         {
-            return FT.GenericBL.DataAccess.ExecuteScalar("Host=127.0.0.1;Database=om;Username=lbs;Password=lbs",
+            return FT.GenericBL.DataAccess.ExecuteScalar(OmDatabase,
                 "SELECT " + strColumn + " FROM orders WHERE order_id = @id", "id", long.Parse(strOrderNo));
         }
 
@@ -118,6 +119,10 @@ namespace LBS.Tests
             objSite.Post("OEUC$txtQty=150", "OEUC$txtPrice=101.50", "btnModify=").Post("btnConfirm=");
             Assert.Equal("Order modified successfully. Order No: " + strOrderNo, objSite.Text("lblErrMsg"));
             Assert.Equal("150 101.50", Stored("quantity", strOrderNo) + " " + Stored("price", strOrderNo));
+            objSite.Open("?SD=990=3|20=" + strOrderNo).Post("OEUC$txtQty=225", "btnModify=");
+            FT.GenericBL.DataAccess.ExecuteScalar(OmDatabase, "UPDATE orders SET status = 'TRADED' WHERE order_id = @id", "id", long.Parse(strOrderNo));
+            Assert.StartsWith("Order " + strOrderNo + " could not be modified", objSite.Post("btnConfirm=").Text("lblErrMsg"));
+            Assert.True(objSite.Shows("btnModify") && objSite.Text("OEUC_txtQty") == "225");
         }
 
         [Fact]
@@ -141,7 +146,7 @@ namespace LBS.Tests
             Assert.Contains("<div id=\"divSecondLevelAuth\" style=\"display:block;\">", objSite.Html);
             Assert.Contains("Security PIN:", objSite.Html);
             Assert.Equal("", objSite.Text("lblErrMsg"));
-            Assert.False(objSite.Shows("OEUC_txtQty"));
+            Assert.False(objSite.Shows("OEUC_txtQty") || objSite.Shows("btnSubmit"));
             Assert.Equal("Please enter security pin.", objSite.Post("btnAuthenticate=").Text("lblErrMsg"));
             Assert.Equal("Invalid security pin.", objSite.Post("txtOtp1=000000", "btnAuthenticate=").Text("lblErrMsg"));
             string strOrderNo = OrderNumber(objSite.Post("txtOtp1=123456", "btnAuthenticate="));

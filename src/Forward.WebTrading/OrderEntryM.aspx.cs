@@ -758,7 +758,6 @@ public partial class clsOrderEntry : BasePage
                     this.ConfirmOrder();
                 }
             }
-            ClearOrder();
             this.OEUC.EnableDisableCOL();
             if (Session["BuySellChange"] != "")
                 Session.Remove("BuySellChange");
@@ -851,6 +850,7 @@ public partial class clsOrderEntry : BasePage
                 {
                     Page.ClientScript.RegisterStartupScript(this.GetType(), "", "<script>CloseOrderEntry();</script>");
                 }
+                ClearOrder();
             }
             else
             {
