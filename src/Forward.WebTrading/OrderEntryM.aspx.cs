@@ -114,12 +114,12 @@ public partial class clsOrderEntry : BasePage
             divUserStatus.InnerHtml = IsInactiveUser.ToString().ToLower();
             if (Request.QueryString["mstId"] != null)
             {
-                strOrderType = Request.QueryString["mstId"].ToString();
+                strOrderType = Request.QueryString["mstId"];
                 this.OEUC.RequestMarketSegment = strOrderType;
             }
             if (Request.QueryString["SD"] != null)
             {
-                strScripDetails = Request.QueryString["SD"].ToString();
+                strScripDetails = Request.QueryString["SD"];
             }
             if (Request.QueryString["ModifyStatus"] != null)
             {
@@ -158,7 +158,7 @@ public partial class clsOrderEntry : BasePage
                     this.OEUC.EnableDisableControls();
                     if (strScripDetails.Length > 0)
                     {
-                        arrScripDetails = strScripDetails.Split(Convert.ToChar("|"));
+                        arrScripDetails = strScripDetails.Split('|');
                         if (arrScripDetails != null)
                         {
                             PopulateOrderEntry(arrScripDetails);
@@ -252,7 +252,7 @@ public partial class clsOrderEntry : BasePage
                         //INSTRUMENTNAME  LEVEL LOGIC
                         smktsegid = objOrderDetails.MappedMarketSegmentId;
 
-                        if (smktsegid == 512 || smktsegid == 8192)
+                        if (smktsegid == (int)eMarketSegmentId.NSECM || smktsegid == (int)eMarketSegmentId.BSECM)
                         {
                             instname = "EQUITIES";
                         }
@@ -278,7 +278,7 @@ public partial class clsOrderEntry : BasePage
 
                 string StrOrderNo = "";
                 string Spos = "";
-                if (strBuySell.ToString() == "1")
+                if (strBuySell == "1")
                 {
                     PageTitleM.Text = "Buy Order Entry";
                 }
@@ -303,7 +303,7 @@ public partial class clsOrderEntry : BasePage
                 if (objscripcol != null)
                 {
                     strExp = objscripcol[0].StrikePrice;
-                    if (Convert.ToInt32(strExp.Length) > 0)
+                    if (strExp.Length > 0)
                     {
                         if (objscripcol[0].MapMarketSegmentId == (int)eMarketSegmentId.BM && objscripcol[0].InstrumentName == "OPTCUR")
                         {
@@ -697,7 +697,7 @@ public partial class clsOrderEntry : BasePage
             {
                 this.OEUC.CheckAndSetPriceField();
                 string[] strSubmit = this.OEUC.SubmitOrder();
-                if (strSubmit[0].ToString() == (0).ToString())
+                if (strSubmit[0] == "0")
                 {
                     if (((HtmlSelect)this.OEUC.FindControl("cboInstName")).Value.StartsWith("FUT") || ((HtmlSelect)this.OEUC.FindControl("cboInstName")).Value.StartsWith("OPT"))
                     {
@@ -721,7 +721,7 @@ public partial class clsOrderEntry : BasePage
                 }
                 else
                 {
-                    lblErrMsg.Text = strSubmit[1].ToString();
+                    lblErrMsg.Text = strSubmit[1];
                 }
             }
         }
@@ -788,7 +788,7 @@ public partial class clsOrderEntry : BasePage
     {
         try
         {
-            if (this.OEUC.FromPageNo == (3).ToString())
+            if (this.OEUC.FromPageNo == "3")
                 DisplayModifyDiv();
             else
                 DisplaySubmitDiv();
@@ -830,7 +830,7 @@ public partial class clsOrderEntry : BasePage
         try
         {
             String[] strConfirm = this.OEUC.ConfirmOrder();
-            if (strConfirm[0].ToString() == (0).ToString())
+            if (strConfirm[0] == "0")
             {
                 if (IsTabletRequest)
                 {
@@ -838,8 +838,8 @@ public partial class clsOrderEntry : BasePage
                 }
                 else
                 {
-                    lblErrMsg.Text = strConfirm[1].ToString();
-                    ((UserControls_OrderEntryUC)OEUC).ClearOrder();
+                    lblErrMsg.Text = strConfirm[1];
+                    OEUC.ClearOrder();
                     DisplaySubmitDiv();
                 }
 
@@ -854,8 +854,8 @@ public partial class clsOrderEntry : BasePage
             }
             else
             {
-                lblErrMsg.Text = strConfirm[1].ToString();
-                if (this.OEUC.FromPageNo == (3).ToString()) //Modify Order
+                lblErrMsg.Text = strConfirm[1];
+                if (this.OEUC.FromPageNo == "3") //Modify Order
                     DisplayModifyDiv();
                 else
                     DisplaySubmitDiv();
@@ -890,7 +890,7 @@ public partial class clsOrderEntry : BasePage
                 strResponse = Utility.Authenticate(UsrObj.UserId, UsrObj.GroupId, strOtp, false, UsrObj.SSOEnabled, UsrObj.SSOAPPId, UsrObj.SSOInstanceId);
                 if (strResponse.Length > 0)
                 {
-                    string[] strPCOTP = strResponse.Split(Convert.ToChar("|"));
+                    string[] strPCOTP = strResponse.Split('|');
                     if (strPCOTP[0] == "0")
                     {
                         isValid = true;
@@ -907,7 +907,7 @@ public partial class clsOrderEntry : BasePage
                 strResponse = Utility.Synchronize(UsrObj.UserId, UsrObj.GroupId, strOtp, strSyncOtp);
                 if (strResponse.Length > 0)
                 {
-                    string[] strPCOTP = strResponse.Split(Convert.ToChar("|"));
+                    string[] strPCOTP = strResponse.Split('|');
                     strMsg = strPCOTP[1];
                 }
             }
@@ -940,8 +940,8 @@ public partial class clsOrderEntry : BasePage
         try
         {
             User UsrObj = SessionManager.GetLoggedinUser;
-            string strResponse = Utility.ReGenerateCipherCode(UsrObj.UserId, UsrObj.GroupId, 2.ToString());
-            string[] strPCOTP = strResponse.Split(Convert.ToChar("|"));
+            string strResponse = Utility.ReGenerateCipherCode(UsrObj.UserId, UsrObj.GroupId, "2");
+            string[] strPCOTP = strResponse.Split('|');
             if (strPCOTP[0] == "0" && strPCOTP[1] != "" && strPCOTP[2] != "")
             {
                 strCipherOtpMsg = @"Generated on " + strPCOTP[1] + @" at " + strPCOTP[2];
