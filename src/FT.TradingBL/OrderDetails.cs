@@ -31,7 +31,7 @@ namespace FT.TradingBL
         public int MappedMarketSegmentId { get; private set; }
         public string Price { get; private set; }
         public string PendingQty { get; private set; }
-        public string ProdductTypeText { get; private set; }
+        public string ProductTypeText { get; private set; }
         public string ExchangeOrderNo { get; private set; }
         public string GatewayOrderNo { get; private set; }
         public string OrderTypeText { get; private set; }
@@ -74,7 +74,7 @@ namespace FT.TradingBL
             MappedMarketSegmentId = Convert.ToInt32(dr["market_segment_id"]);
             Price = dr["price"].ToString();
             PendingQty = dr["pending_qty"].ToString();
-            ProdductTypeText = dr["product_type"].ToString();
+            ProductTypeText = dr["product_type"].ToString();
             ExchangeOrderNo = string.Empty;
             GatewayOrderNo = OrderId;
             OrderTypeText = dr["order_type"].ToString();

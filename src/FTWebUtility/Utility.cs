@@ -44,7 +44,7 @@ namespace FTWebUtility
         /// Whether the user must authenticate: at login (blnIsLogin) when registered with the authentication server,
         /// otherwise also only while the session's authentication status is on.
         /// </summary>
-        public static bool CheckSeconLevelAuthStatus(string strUserId, string strGroupId, bool blnIsLogin)
+        public static bool CheckSecondLevelAuthStatus(string strUserId, string strGroupId, bool blnIsLogin)
         {
             bool blnRequired = SecondLevelAuthServer.IsRegistered(strUserId, strGroupId);
             return blnIsLogin ? blnRequired : blnRequired && true.Equals(HttpContext.Current.Session[SECONDLEVEL_AUTH_STATUS]);

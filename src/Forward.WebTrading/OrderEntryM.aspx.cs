@@ -213,7 +213,7 @@ public partial class clsOrderEntry : BasePage
             string exchangename = string.Empty;
             string instname = string.Empty;
             int smktsegid;
-            string strExp, strBuySell = string.Empty;
+            string strStrikePrice, strBuySell = string.Empty;
             int i, j;
             for (i = 0, j = arrScripDetails.Length; i < j; i++)
             {
@@ -263,7 +263,7 @@ public partial class clsOrderEntry : BasePage
                         }
                         strBuySell = objOrderDetails.BuyOrSell;
                         this.OEUC.PopulateExInstProdTypeValdforMobile(exchangename, instname, strBuySell);
-                        this.OEUC.PopulateOrderEntry(objOrderDetails.BuyOrSell, objOrderDetails.ExchangeName, objOrderDetails.InstrumentName, objOrderDetails.Symbol, objOrderDetails.Series, objOrderDetails.Expirydate, objOrderDetails.StrikePrice, objOrderDetails.OptionType, objOrderDetails.MarketLot, objOrderDetails.PriceTick, objOrderDetails.DecimalLocator, objOrderDetails.Token, objOrderDetails.MappedMarketSegmentId, ordertype, objOrderDetails.Price, objOrderDetails.PendingQty, objOrderDetails.ProdductTypeText, objOrderDetails.ExchangeOrderNo, objOrderDetails.GatewayOrderNo, objOrderDetails.OrderTypeText, objOrderDetails.ValidityText, objOrderDetails.Days, objOrderDetails.AMOID, objOrderDetails.TriggerPrice, objOrderDetails.DisclosedQty, objOrderDetails.OrderTimeInSec, objOrderDetails.ParticipantID, objOrderDetails.SPOS, objOrderDetails.POS, objOrderDetails.COL, objOrderDetails.MSXFIMYieldParameters);
+                        this.OEUC.PopulateOrderEntry(objOrderDetails.BuyOrSell, objOrderDetails.ExchangeName, objOrderDetails.InstrumentName, objOrderDetails.Symbol, objOrderDetails.Series, objOrderDetails.Expirydate, objOrderDetails.StrikePrice, objOrderDetails.OptionType, objOrderDetails.MarketLot, objOrderDetails.PriceTick, objOrderDetails.DecimalLocator, objOrderDetails.Token, objOrderDetails.MappedMarketSegmentId, ordertype, objOrderDetails.Price, objOrderDetails.PendingQty, objOrderDetails.ProductTypeText, objOrderDetails.ExchangeOrderNo, objOrderDetails.GatewayOrderNo, objOrderDetails.OrderTypeText, objOrderDetails.ValidityText, objOrderDetails.Days, objOrderDetails.AMOID, objOrderDetails.TriggerPrice, objOrderDetails.DisclosedQty, objOrderDetails.OrderTimeInSec, objOrderDetails.ParticipantID, objOrderDetails.SPOS, objOrderDetails.POS, objOrderDetails.COL, objOrderDetails.MSXFIMYieldParameters);
                         this.DisplayModifyDiv();
                     }
                 }
@@ -302,35 +302,35 @@ public partial class clsOrderEntry : BasePage
 
                 if (objscripcol != null)
                 {
-                    strExp = objscripcol[0].StrikePrice;
-                    if (strExp.Length > 0)
+                    strStrikePrice = objscripcol[0].StrikePrice;
+                    if (strStrikePrice.Length > 0)
                     {
                         if (objscripcol[0].MapMarketSegmentId == (int)eMarketSegmentId.BM && objscripcol[0].InstrumentName == "OPTCUR")
                         {
-                            strExp = CommonMethods.ConvertToRe(strExp, (int)eMarketSegmentId.BM, "10000");
+                            strStrikePrice = CommonMethods.ConvertToRe(strStrikePrice, (int)eMarketSegmentId.BM, "10000");
                         }
                         else if (objscripcol[0].MapMarketSegmentId == (int)eMarketSegmentId.ICD)
                         {
-                            strExp = CommonMethods.ConvertToRe(strExp, (int)eMarketSegmentId.ICD, "10000000");
+                            strStrikePrice = CommonMethods.ConvertToRe(strStrikePrice, (int)eMarketSegmentId.ICD, "10000000");
                         }
                         else if (objscripcol[0].MapMarketSegmentId == (int)eMarketSegmentId.CD && (objscripcol[0].InstrumentName == "FUTSTK" || objscripcol[0].InstrumentName == "OPTSTK" || objscripcol[0].InstrumentName == "FUTIDX" || objscripcol[0].InstrumentName == "OPTIDX"))
                         {
-                            strExp = CommonMethods.ConvertToRe(strExp, (int)eMarketSegmentId.CD, objscripcol[0].DecimalLocator);
+                            strStrikePrice = CommonMethods.ConvertToRe(strStrikePrice, (int)eMarketSegmentId.CD, objscripcol[0].DecimalLocator);
                         }
                         else if (objscripcol[0].MapMarketSegmentId == (int)eMarketSegmentId.NCDX && (objscripcol[0].InstrumentName == "FUTIVX"))
                         {
-                            strExp = CommonMethods.ConvertToRe(strExp, (int)eMarketSegmentId.NCDX, objscripcol[0].DecimalLocator);
+                            strStrikePrice = CommonMethods.ConvertToRe(strStrikePrice, (int)eMarketSegmentId.NCDX, objscripcol[0].DecimalLocator);
                         }
                         else
                         {
-                            strExp = CommonMethods.ConvertToRe(strExp);
+                            strStrikePrice = CommonMethods.ConvertToRe(strStrikePrice);
                         }
                     }
                     exchangename = objscripcol[0].ExchangeName;
                     instname = objscripcol[0].InstrumentName;
                     this.OEUC.PopulateExInstProdTypeValdforMobile(exchangename, instname, strBuySell);
                     this.OEUC.PopulateOrderEntry(strBuySell, objscripcol[0].ExchangeName, objscripcol[0].InstrumentName, objscripcol[0].Symbol, objscripcol[0].Series,
-                    objscripcol[0].ExpiryDate, strExp, objscripcol[0].OptionType, objscripcol[0].MarketLot, objscripcol[0].PriceTick,
+                    objscripcol[0].ExpiryDate, strStrikePrice, objscripcol[0].OptionType, objscripcol[0].MarketLot, objscripcol[0].PriceTick,
                     objscripcol[0].DecimalLocator, token, Convert.ToInt32(smkstid), ordertype, bqsq1, StrOrderNo, Spos, "", "", "", "", "", "", "", "", "", "", objscripcol[0].SPOS, objscripcol[0].PreOpen, "", objscripcol[0].MSXFIMParameters);
                 }
 
@@ -740,7 +740,7 @@ public partial class clsOrderEntry : BasePage
             if (IsMobileRequest & ConfigManager.CONST_SECONDLEVEL_AUTH_STATUS == "ON")
             {
                 Utility.SetAuthenticationStatus(true);
-                isConfirmSecondAuth = Utility.CheckSeconLevelAuthStatus(SessionManager.GetLoggedinUser.UserId, SessionManager.GetLoggedinUser.GroupId, false);
+                isConfirmSecondAuth = Utility.CheckSecondLevelAuthStatus(SessionManager.GetLoggedinUser.UserId, SessionManager.GetLoggedinUser.GroupId, false);
                 if (SessionManager.GetLoggedinUser.VendorId == "4")
                 {
                     isConfirmSecondAuth = false;
