@@ -93,7 +93,7 @@ public partial class clsOrderEntry : BasePage
     private User objUser;
 
     private string strScripDetails = string.Empty;
-    private string strOrderType = string.Empty;
+    private string strMarketSegment = string.Empty;
     protected string strCSS = string.Empty;
     protected string strOtpMsg = MsgManager.GetMsgCodeValue("OTP1");
     protected string strSyncMsg = MsgManager.GetMsgCodeValue("OTP4");
@@ -114,8 +114,8 @@ public partial class clsOrderEntry : BasePage
             divUserStatus.InnerHtml = IsInactiveUser.ToString().ToLower();
             if (Request.QueryString["mstId"] != null)
             {
-                strOrderType = Request.QueryString["mstId"];
-                this.OEUC.RequestMarketSegment = strOrderType;
+                strMarketSegment = Request.QueryString["mstId"];
+                this.OEUC.RequestMarketSegment = strMarketSegment;
             }
             if (Request.QueryString["SD"] != null)
             {
